@@ -561,7 +561,7 @@ namespace gartaren.eleven.ludo
 
             playable = true;
 
-            if ((UnityEngine.Object)this.pieceTrans == (UnityEngine.Object)null)
+            if (this.pieceTrans == null)
             {
 
                 this.pieceTrans = this.GetComponent<Transform>();
@@ -658,7 +658,7 @@ namespace gartaren.eleven.ludo
             pieceButton.enabled = false;
             pieceCollider.enabled = false;
 
-            if ((UnityEngine.Object)this.pieceTrans == (UnityEngine.Object)null)
+            if (this.pieceTrans == null)
             {
 
                 this.pieceTrans = this.GetComponent<Transform>();
