@@ -186,12 +186,10 @@ namespace gartaren.eleven.ludo
                             if (GameRules.diceValuex1 < 7 && GameRules.diceValuex2 < 7 && GameRules.diceValuex1 != GameRules.diceValuex2 && _gameManager._moves.IsASpecialMove() == false)
                             {
 
-                                int temp1Move = GameRules.diceValuex1;
-                                int temp2Move = GameRules.diceValuex2;
                                 // Index plus roll must stay below 72, the length of the path this
                                 // code reads. For example, from index 68 a roll of 4 reaches 72
                                 // and its button is dimmed and disabled.
-                                if (temp1Move < 7 && this.index + temp1Move < 72)
+                                if (GameRules.diceValuex1 < 7 && this.index + GameRules.diceValuex1 < 72)
                                 {
 
                                     this.pieceMoveRoll1.text = string.Empty + GameRules.diceValuex1;
@@ -207,7 +205,7 @@ namespace gartaren.eleven.ludo
 
                                 }
 
-                                if (temp2Move < 7 && this.index + temp2Move < 72)
+                                if (GameRules.diceValuex2 < 7 && this.index + GameRules.diceValuex2 < 72)
                                 {
 
                                     this.pieceMoveRoll2.text = string.Empty + GameRules.diceValuex2;
@@ -224,7 +222,7 @@ namespace gartaren.eleven.ludo
 
                                 }
 
-                                int tempInBound = temp1Move + this.index;
+                                int tempInBound = GameRules.diceValuex1 + this.index;
 
                                 bool tempBool = false;
 
@@ -269,7 +267,7 @@ namespace gartaren.eleven.ludo
                                 // roll 1 does not carry over to roll 2.
                                 tempBool = false;
 
-                                tempInBound = temp2Move + this.index;
+                                tempInBound = GameRules.diceValuex2 + this.index;
 
                                 if (tempInBound < 72)
                                 {
@@ -297,7 +295,7 @@ namespace gartaren.eleven.ludo
                                 }
                                 // see if safe zone spot is occupied by another color and disable it, if so.
 
-                                tempInBound = temp1Move + this.index;
+                                tempInBound = GameRules.diceValuex1 + this.index;
 
                                 // A target safe tile that already holds exactly one piece of
                                 // another team is closed to this piece. A safe tile with this
@@ -310,7 +308,7 @@ namespace gartaren.eleven.ludo
 
                                 }
 
-                                tempInBound = temp2Move + this.index;
+                                tempInBound = GameRules.diceValuex2 + this.index;
 
                                 if (tempInBound < 72 && moves[tempInBound] != -1 && _gameManager._board.tiles[moves[tempInBound]].tileContentParent.childCount == 1 && _gameManager._board.tiles[moves[tempInBound]].tileContentParent.GetChild(0).GetComponent<PieceManager>().Team != this.Team && _gameManager._board.tiles[moves[tempInBound]].tileProperty == GameRules.TileStatus.Safe)
                                 {
