@@ -222,13 +222,13 @@ namespace gartaren.eleven.ludo
 
                                 }
 
-                                int tempInBound = GameRules.diceValuex1 + this.index;
+                                int targetIndex = GameRules.diceValuex1 + this.index;
 
-                                bool tempBool = false;
+                                bool isBlocked = false;
 
                                 // Without this bound check, moves[i] would run past index 71 while
                                 // scanning the path.
-                                if (tempInBound < 72)
+                                if (targetIndex < 72)
                                 {
 
                                     // A die is blocked if any tile it passes over or lands on
@@ -236,14 +236,14 @@ namespace gartaren.eleven.ludo
                                     // starts one past the current index, so the piece's own tile
                                     // never counts. For example, from index 10 with a roll of 4,
                                     // entries 11 to 14 of the move list are checked.
-                                    for (int i = this.index + 1; i <= tempInBound; i++)
+                                    for (int i = this.index + 1; i <= targetIndex; i++)
                                     {
                                         // An entry of -1 in the move list has no board tile, so it
                                         // is skipped and never used as an index into the tiles.
                                         if (moves[i] != -1 && _gameManager._board.tiles[moves[i]].tileContentParent.childCount == 2 && _gameManager._board.tiles[moves[i]].tileProperty != GameRules.TileStatus.Home)
                                         {
 
-                                            tempBool = true;
+                                            isBlocked = true;
 
                                         }
 
@@ -254,7 +254,7 @@ namespace gartaren.eleven.ludo
                                 // These checks run after the buttons were set from range alone.
                                 // They can only turn a button off and never back on, so a die is
                                 // usable only if it passes every check.
-                                if (tempBool == true)
+                                if (isBlocked == true)
                                 {
 
                                     // Turn roll1 button off
@@ -265,19 +265,19 @@ namespace gartaren.eleven.ludo
 
                                 // Reset before the second die is scanned, so a block found for
                                 // roll 1 does not carry over to roll 2.
-                                tempBool = false;
+                                isBlocked = false;
 
-                                tempInBound = GameRules.diceValuex2 + this.index;
+                                targetIndex = GameRules.diceValuex2 + this.index;
 
-                                if (tempInBound < 72)
+                                if (targetIndex < 72)
                                 {
 
-                                    for (int i = this.index + 1; i <= tempInBound; i++)
+                                    for (int i = this.index + 1; i <= targetIndex; i++)
                                     {
                                         if (moves[i] != -1 && _gameManager._board.tiles[moves[i]].tileContentParent.childCount == 2 && _gameManager._board.tiles[moves[i]].tileProperty != GameRules.TileStatus.Home)
                                         {
 
-                                            tempBool = true;
+                                            isBlocked = true;
 
                                         }
 
@@ -285,7 +285,7 @@ namespace gartaren.eleven.ludo
 
                                 }
 
-                                if (tempBool == true)
+                                if (isBlocked == true)
                                 {
 
                                     // Turn roll2 button off
@@ -295,12 +295,12 @@ namespace gartaren.eleven.ludo
                                 }
                                 // see if safe zone spot is occupied by another color and disable it, if so.
 
-                                tempInBound = GameRules.diceValuex1 + this.index;
+                                targetIndex = GameRules.diceValuex1 + this.index;
 
                                 // A target safe tile that already holds exactly one piece of
                                 // another team is closed to this piece. A safe tile with this
                                 // team's own piece, or an empty one, stays open.
-                                if (tempInBound < 72 && moves[tempInBound] != -1 && _gameManager._board.tiles[moves[tempInBound]].tileContentParent.childCount == 1 && _gameManager._board.tiles[moves[tempInBound]].tileContentParent.GetChild(0).GetComponent<PieceManager>().Team != this.Team && _gameManager._board.tiles[moves[tempInBound]].tileProperty == GameRules.TileStatus.Safe)
+                                if (targetIndex < 72 && moves[targetIndex] != -1 && _gameManager._board.tiles[moves[targetIndex]].tileContentParent.childCount == 1 && _gameManager._board.tiles[moves[targetIndex]].tileContentParent.GetChild(0).GetComponent<PieceManager>().Team != this.Team && _gameManager._board.tiles[moves[targetIndex]].tileProperty == GameRules.TileStatus.Safe)
                                 {
 
                                     this.pieceMoveRoll1.alpha = 0.5f;
@@ -308,9 +308,9 @@ namespace gartaren.eleven.ludo
 
                                 }
 
-                                tempInBound = GameRules.diceValuex2 + this.index;
+                                targetIndex = GameRules.diceValuex2 + this.index;
 
-                                if (tempInBound < 72 && moves[tempInBound] != -1 && _gameManager._board.tiles[moves[tempInBound]].tileContentParent.childCount == 1 && _gameManager._board.tiles[moves[tempInBound]].tileContentParent.GetChild(0).GetComponent<PieceManager>().Team != this.Team && _gameManager._board.tiles[moves[tempInBound]].tileProperty == GameRules.TileStatus.Safe)
+                                if (targetIndex < 72 && moves[targetIndex] != -1 && _gameManager._board.tiles[moves[targetIndex]].tileContentParent.childCount == 1 && _gameManager._board.tiles[moves[targetIndex]].tileContentParent.GetChild(0).GetComponent<PieceManager>().Team != this.Team && _gameManager._board.tiles[moves[targetIndex]].tileProperty == GameRules.TileStatus.Safe)
                                 {
 
                                     this.pieceMoveRoll2.alpha = 0.5f;
