@@ -366,7 +366,7 @@ namespace gartaren.eleven.ludo
                                     else
                                     {
 
-                                        this.pieceMovesObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                                        this.pieceMovesObject.transform.localScale = this.scaleOne;
                                         this.pieceMovesObject.transform.localPosition = new Vector3(0f, 48.8f, 0f);
                                     }
                                 }
@@ -385,7 +385,7 @@ namespace gartaren.eleven.ludo
 
                                     else
                                     {
-                                        this.pieceMovesObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                                        this.pieceMovesObject.transform.localScale = this.scaleOne;
                                         this.pieceMovesObject.transform.localPosition = new Vector3(0f, 42.6f, 0f);
                                     }
                                 }
@@ -404,7 +404,7 @@ namespace gartaren.eleven.ludo
 
                                     else
                                     {
-                                        this.pieceMovesObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                                        this.pieceMovesObject.transform.localScale = this.scaleOne;
                                         this.pieceMovesObject.transform.localPosition = new Vector3(0f, 42.6f, 0f);
                                     }
                                 }
@@ -422,7 +422,7 @@ namespace gartaren.eleven.ludo
                                     }
                                     else
                                     {
-                                        this.pieceMovesObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                                        this.pieceMovesObject.transform.localScale = this.scaleOne;
                                         this.pieceMovesObject.transform.localPosition = new Vector3(0f, 42.6f, 0f);
                                     }
                                 }
